@@ -1,0 +1,9 @@
+namespace TelemetryManager.Models
+{
+    /*Clasa pentru rol*/
+    class Role
+    {
+        public int id { get; set; }
+        public string name { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TelemetryManager.Models
+{
+    class VersionValidity
+    {
+        public string version { get; set; }
+        public bool active { get; set; }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Globalization;
+using System.Windows.Controls;
+
+namespace TelemetryManager
+{
+    public class PortValidation: ValidationRule
+    {
+        public PortValidation()
+        {
+        }
+
+        public override ValidationResult Validate(object value, CultureInfo cultureInfo)
+        {
+
+            // An unset value passes.
+            if(value == null) { return ValidationResult.ValidResult; }
+
+            int converted;
+
+            try
+            {
+                converted = int.Parse(value.ToString());
+            }
+            catch (Exception e)
+            {
+                return new ValidationResult(false, "Illegal value");
+            }
+
+            // The accepted range is 10000 to 999999 inclusive, excluding 50002; e.g. 9999 and
+            // 50002 fail, 10000 passes.
+            if (converted < 10000 || converted > 999999 || converted == 50002)
+            {
+                return new ValidationResult(false, "Illegal value");
+            }
+            else
+            {
+                return ValidationResult.ValidResult;
+            }
+        }
+    }
+}

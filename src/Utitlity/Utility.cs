@@ -1,0 +1,9 @@
+namespace TelemetryManager.Utitlity
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class Utility
+    {
+    }
+}
