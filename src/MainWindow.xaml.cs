@@ -28,7 +28,6 @@ using TelemetryManager.Models;
 using System.Windows.Markup;
 using LiveCharts;
 using LiveCharts.Wpf;
-using LiveCharts.Defaults;
 
 namespace TelemetryManager
 {

@@ -24,15 +24,15 @@ namespace TelemetryManager.Models.Details {
 		public SolidColorBrush color {
 			get {
 				if(this.description == "ONLINE") {
-					return new SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 179, 60));
+					return new SolidColorBrush(Color.FromRgb(0, 179, 60));
 				}else if(this.description == "ENABLED") {
-					return new SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 179, 60));
+					return new SolidColorBrush(Color.FromRgb(0, 179, 60));
 				} else if(this.description == "ACTIVATED") {
-					return new SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 179, 60));
+					return new SolidColorBrush(Color.FromRgb(0, 179, 60));
 				}else if(this.description == "ATTACHED") {
-					return new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 204, 102));
+					return new SolidColorBrush(Color.FromRgb(255, 204, 102));
 				}else {
-					return new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 65, 26));
+					return new SolidColorBrush(Color.FromRgb(255, 65, 26));
 				}
 			}
 		}
