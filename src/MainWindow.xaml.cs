@@ -149,6 +149,8 @@ namespace TelemetryManager
                 // if the login fails.
                 this.Dialog.IsOpen = false;
 
+                Properties.Settings.Default.rememberMe = this.rememeber_login.IsChecked.Value;
+
                 if (this.rememeber_login.IsChecked == true)
                 {
                     // "Remember me" stores the username and the protected password; unchecked,
@@ -165,9 +167,6 @@ namespace TelemetryManager
 
                     Properties.Settings.Default.Save();
                 }
-
-                // This is set after the Save above, so it is not part of that write.
-                Properties.Settings.Default.rememberMe = this.rememeber_login.IsChecked.Value;
 
 
                 // Login con il SAU
@@ -216,6 +215,8 @@ namespace TelemetryManager
 
             this.Dialog.IsOpen = false;
 
+            Properties.Settings.Default.rememberMe = this.rememeber_login.IsChecked.Value;
+
             if (this.rememeber_login.IsChecked == true)
             {
                 Properties.Settings.Default.userName = this.username_login.Text;
@@ -230,9 +231,6 @@ namespace TelemetryManager
 
                 Properties.Settings.Default.Save();
             }
-
-            Properties.Settings.Default.rememberMe = this.rememeber_login.IsChecked.Value;
-            
 
             // Login con il SAU
             await Task.Run(() =>
@@ -342,6 +340,7 @@ namespace TelemetryManager
                 this.mainModelView.systemManager.currentSystem = new SystemComplete();
                 this.mainModelView.systemManager.systemList = new System.Collections.ObjectModel.ObservableCollection<TelemetryManager.Models.System>();
 
+                this.mainModelView.modalsManager.login = Visibility.Visible;
                 this.Dialog.IsOpen = true;
             }
         }

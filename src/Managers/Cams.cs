@@ -22,17 +22,19 @@ namespace TelemetryManager.Managers {
 		/// </summary>
 		public void removeAll() {
 			while(this.camList.Count > 0) {
-				this.camList[0].process.CloseMainWindow();
-				this.camList[0].process.Kill();
+				Cam cam = this.camList[0];
 				this.camList.RemoveAt(0);
+				cam.process.CloseMainWindow();
+				cam.process.Kill();
 			}
 		}
 		public void remove(int id) {
 			var exists = this.camList.FindIndex(c => c.id == id);
 			if(exists >= 0) {
-				this.camList[exists].process.CloseMainWindow();
-				this.camList[exists].process.Kill();
+				Cam cam = this.camList[exists];
 				this.camList.RemoveAt(exists);
+				cam.process.CloseMainWindow();
+				cam.process.Kill();
 			}
 		}
 		/// <summary>
