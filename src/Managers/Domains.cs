@@ -35,7 +35,7 @@ namespace TelemetryManager.Managers {
 
 			var client = new HttpClient(httpClientHandler);
 
-			client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+			client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
 			client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Application.Current.Properties["jwt"].ToString());
 			client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 

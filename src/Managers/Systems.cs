@@ -151,7 +151,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             // Precondition: Users.Login must already have stored "jwt" in
             // Application.Current.Properties. This read happens before the try, so if the entry is
             // missing the exception reaches the caller.
@@ -195,7 +195,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.Timeout = TimeSpan.FromSeconds(30);
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Application.Current.Properties["jwt"].ToString());
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -244,7 +244,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.Timeout = TimeSpan.FromSeconds(5);
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Application.Current.Properties["jwt"].ToString());
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -301,7 +301,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.Timeout = TimeSpan.FromSeconds(5);
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Application.Current.Properties["jwt"].ToString());
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -372,7 +372,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.Timeout = TimeSpan.FromSeconds(5);
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Application.Current.Properties["jwt"].ToString());
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -444,7 +444,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.Timeout = TimeSpan.FromSeconds(5);
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Application.Current.Properties["jwt"].ToString());
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -506,7 +506,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Application.Current.Properties["jwt"].ToString());
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 

@@ -142,7 +142,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
             try
@@ -207,7 +207,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + _jwt.jwt);
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 

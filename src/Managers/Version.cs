@@ -39,7 +39,7 @@ namespace TelemetryManager.Managers
             clientHandler.ClientCertificateOptions = ClientCertificateOption.Manual;
             HttpClient client = new HttpClient(clientHandler);
 
-            client.BaseAddress = new Uri("https://203.0.113.10/telemetry/");
+            client.BaseAddress = new Uri(Properties.Settings.Default.serverUrl);
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
             try

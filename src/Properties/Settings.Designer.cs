@@ -57,5 +57,16 @@ namespace TelemetryManager.Properties
                 this["rememberMe"] = value;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://203.0.113.10/telemetry/")]
+        public string serverUrl
+        {
+            get
+            {
+                return ((string)(this["serverUrl"]));
+            }
+        }
     }
 }
