@@ -501,6 +501,14 @@ namespace TelemetryManager
             this.mainModelView.systemManager.currentSystem.mobilesettings.server.favorite_operator.Remove(operators);
         }
 
+        private void mode_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // The chosen mode goes through the endpoint's mode setter, so its mode blocks switch.
+            ComboBox modes = sender as ComboBox;
+            if (modes.SelectedItem != null && modes.DataContext is EndpointSettings endpoint)
+                endpoint.mode = new SingleSetting((DomainMode)modes.SelectedItem);
+        }
+
         private async void reset_setting(object sender, RoutedEventArgs e)
         {
             await Task.Run(() =>

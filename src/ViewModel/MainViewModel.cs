@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using MaterialDesignThemes.Wpf;
 using TelemetryManager.Managers;
@@ -50,6 +51,8 @@ namespace TelemetryManager.ViewModel
             set
             {
                 _selectedCountry = value;
+                // The operator list shows the chosen country's operators, and nothing without one.
+                filtredOperators = value == null ? new List<DomainOperator>() : domainsManager.domains.operators.Where(o => o.country.id == value.id).ToList();
                 NotifyPropertyChanged("selectedCountry");
                 // isCountrySelected is computed from _selectedCountry and raises nothing itself,
                 // so this setter must announce it.

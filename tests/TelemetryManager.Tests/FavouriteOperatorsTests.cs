@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Runtime.CompilerServices;
+using TelemetryManager.Managers;
 using TelemetryManager.Models;
+using TelemetryManager.ViewModel;
 using Xunit;
 
 namespace TelemetryManager.Tests
@@ -27,6 +30,31 @@ namespace TelemetryManager.Tests
             };
 
             Assert.Equal(new[] { "France", "Italy" }, domain.usedCountries.Select(c => c.name));
+        }
+
+        [Fact]
+        public void SelectedCountry_FillsThePickerWithThatCountrysOperators()
+        {
+            // The view model's constructor builds WPF-bound managers; the picker needs only the domains.
+            MainViewModel viewModel = (MainViewModel)RuntimeHelpers.GetUninitializedObject(typeof(MainViewModel));
+            viewModel.domainsManager = new Domains
+            {
+                domains = new Domain
+                {
+                    operators = new List<DomainOperator>
+                    {
+                        new DomainOperator { id = 1, name = "Op A", country = italy },
+                        new DomainOperator { id = 2, name = "Op B", country = france },
+                        new DomainOperator { id = 3, name = "Op C", country = new DomainCountry { id = 1, name = "Italy" } },
+                    }
+                }
+            };
+
+            viewModel.selectedCountry = new DomainCountry { id = 1, name = "Italy" };
+            Assert.Equal(new[] { 1, 3 }, viewModel.filtredOperators.Select(o => o.id));
+
+            viewModel.selectedCountry = null;
+            Assert.Empty(viewModel.filtredOperators);
         }
 
         [Fact]
