@@ -339,6 +339,7 @@ namespace TelemetryManager
                 // reopens.
                 this.mainModelView.systemManager.currentSystem = new SystemComplete();
                 this.mainModelView.systemManager.systemList = new System.Collections.ObjectModel.ObservableCollection<TelemetryManager.Models.System>();
+                this.mainModelView.userManager.currentUser = new User();
 
                 this.mainModelView.modalsManager.login = Visibility.Visible;
                 this.Dialog.IsOpen = true;
