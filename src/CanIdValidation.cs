@@ -16,12 +16,12 @@ namespace TelemetryManager
             // Empty input passes, so the field may be left blank.
             if (string.IsNullOrEmpty(value.ToString())) { return ValidationResult.ValidResult; }
 
-            int converted;
+            uint converted;
 
             try
             {
                 // Parsed as hex digits only; NumberStyles.HexNumber rejects a "0x" prefix.
-                converted = int.Parse(value.ToString(), NumberStyles.HexNumber);
+                converted = uint.Parse(value.ToString(), NumberStyles.HexNumber);
             }
             catch(Exception e)
             {

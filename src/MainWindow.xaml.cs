@@ -48,6 +48,10 @@ namespace TelemetryManager
         private ActionBlock<DateTimeOffset> taskDetails;
         private ActionBlock<DateTimeOffset> taskCharts;
 
+        // StopWork and StartWork run under this lock, so two quick selections cannot interleave
+        // them and leave a polling loop that no token cancels.
+        private readonly object workLock = new object();
+
 
         
 
@@ -335,6 +339,12 @@ namespace TelemetryManager
 
             if (this.mainModelView.userManager.isLogged() == false)
             {
+                // The polling loops end with the session.
+                lock (this.workLock)
+                {
+                    this.StopWork();
+                }
+
                 // Clearing the current system and the list empties the UI before the dialog
                 // reopens.
                 this.mainModelView.systemManager.currentSystem = new SystemComplete();
@@ -385,8 +395,11 @@ namespace TelemetryManager
                     this.mainModelView.systemManager.GetOneMobileSettings(this.mainModelView.systemManager.currentSystem.baseInfo.id);
 
                     // Close safely, if open a task
-                    this.StopWork();
-                    this.StartWork();
+                    lock (this.workLock)
+                    {
+                        this.StopWork();
+                        this.StartWork();
+                    }
 
                     
                 }
@@ -484,7 +497,10 @@ namespace TelemetryManager
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            this.StopWork();
+            lock (this.workLock)
+            {
+                this.StopWork();
+            }
         }
 
         private void delete_car_pref(object sender, RoutedEventArgs e)

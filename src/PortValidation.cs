@@ -27,9 +27,9 @@ namespace TelemetryManager
                 return new ValidationResult(false, "Illegal value");
             }
 
-            // The accepted range is 10000 to 999999 inclusive, excluding 50002; e.g. 9999 and
-            // 50002 fail, 10000 passes.
-            if (converted < 10000 || converted > 999999 || converted == 50002)
+            // The accepted range is 10000 to 65535 inclusive, excluding 50002; e.g. 9999, 50002
+            // and 65536 fail, 10000 passes.
+            if (converted < 10000 || converted > 65535 || converted == 50002)
             {
                 return new ValidationResult(false, "Illegal value");
             }

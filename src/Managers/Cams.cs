@@ -77,7 +77,8 @@ namespace TelemetryManager.Managers {
 			return true;
 		}
 		/// <summary>
-		/// Removing by id keeps the list right when remove or removeAll already took the entry out.
+		/// Removing this very entry, not any entry with its id, keeps the list right when remove or
+		/// removeAll already took it out and the same id plays again.
 		/// </summary>
 		public void ThreadProc(object data) {
 			Cam cam = (Cam)data;
@@ -85,7 +86,7 @@ namespace TelemetryManager.Managers {
 			cam.process.CloseMainWindow();
 			cam.process.Kill();
 
-			var exists = this.camList.FindIndex(x => x.id == cam.id);
+			var exists = this.camList.IndexOf(cam);
 			if(exists >= 0) this.camList.RemoveAt(exists);
 		}
 	}

@@ -151,10 +151,8 @@ namespace TelemetryManager.Managers
                 if (response.IsSuccessStatusCode)
                 {
                     _jwt = response.Content.ReadAsAsync<Jwt>().Result;
-                    // Properties.Add throws if "jwt" is already present, which lands in the catch
-                    // with the generic login error. Logout must remove the entry before signing in
-                    // again.
-                    Application.Current.Properties.Add("jwt", _jwt.jwt.ToString());
+                    // A "jwt" entry left from an earlier sign-in is replaced.
+                    Application.Current.Properties["jwt"] = _jwt.jwt.ToString();
                     GetUser(_jwt.GetUserId());
                 }
                 else if (response.StatusCode == HttpStatusCode.Unauthorized)

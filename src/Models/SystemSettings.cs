@@ -52,6 +52,8 @@ namespace TelemetryManager.Models
             {
                 _t_mode = value;
                 NotifyPropertyChanged("t_mode");
+                // hasCoupledSystems reads t_mode, so it is announced with it.
+                NotifyPropertyChanged("hasCoupledSystems");
             }
         }
         public SingleSetting serial_baud {

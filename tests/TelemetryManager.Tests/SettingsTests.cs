@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using TelemetryManager.Models;
 using Xunit;
 
@@ -53,6 +54,18 @@ namespace TelemetryManager.Tests
             endpoint.eth0_config_enabled = false;
             endpoint.eth0_ip = null;
             Assert.True(endpoint.isChecked());
+        }
+
+        [Fact]
+        public void TransmissionMode_AnnouncesCoupledSystems()
+        {
+            EndpointSettings endpoint = Endpoint(0);
+            List<string> changed = new List<string>();
+            endpoint.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            endpoint.t_mode = new SingleSetting(null) { id = 1 };
+
+            Assert.Contains("hasCoupledSystems", changed);
         }
 
         [Fact]
