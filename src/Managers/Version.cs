@@ -28,8 +28,7 @@ namespace TelemetryManager.Managers
         public void Check()
         {
             version = new AppVersion();
-            string executingAssemblyPath = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            version.version = executingAssemblyPath;
+            version.version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
             HttpClientHandler clientHandler = new HttpClientHandler();
             clientHandler.ServerCertificateCustomValidationCallback = (httpRequestMessage, cert, cetChain, policyErrors) =>
