@@ -51,13 +51,11 @@ namespace TelemetryManager.Managers {
 			else
 				hdStreaming = "av0_1";
 
-			string rtspPort = "";
-			rtspPort = "554"; 
+			string rtspPort = "554";
 
 			// The id in the title tells one camera's window from another's.
 			string windowTitle = "RACECAM System #" + id;
 
-			Process process;
 			System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
 			startInfo.FileName = "\\ffmpeg\\bin\\ffplay.exe";
 			startInfo.Arguments = $"-window_title \"{windowTitle}\" -rtsp_transport tcp rtsp://192.168.1.88:{rtspPort}/{hdStreaming}" +
@@ -67,13 +65,13 @@ namespace TelemetryManager.Managers {
 			startInfo.RedirectStandardOutput = true;
 			startInfo.UseShellExecute = false;
 			startInfo.CreateNoWindow = true;
-			process = Process.Start(startInfo);
+			Process process = Process.Start(startInfo);
 			Cam cam = new Cam() { id = id, process = process };
 			this.camList.Add(cam);
 
 			// A separate thread waits for this player to exit and then drops its entry.
-			Thread loop1 = new Thread(new ParameterizedThreadStart(this.ThreadProc));
-			loop1.Start(cam);
+			Thread waiter = new Thread(new ParameterizedThreadStart(this.ThreadProc));
+			waiter.Start(cam);
 			return true;
 		}
 		/// <summary>
