@@ -15,14 +15,14 @@ namespace TelemetryManager.Models
         /// </summary>
         public int GetUserId()
         {
-            string str = this.jwt.Split(".")[1];
+            string payload = this.jwt.Split(".")[1];
             // The payload is base64url. Map it to standard base64 and pad to a multiple of 4:
             // length 10 gets two "=", length 12 gets none.
-            str = str.Replace('-', '+').Replace('_', '/');
-            str = str.PadRight(str.Length + (4 - str.Length % 4) % 4, '=');
-            byte[] data = Convert.FromBase64String(str);
-            return Convert.ToInt32(JsonConvert.DeserializeObject<JwtClaims>
-                (Encoding.UTF8.GetString(data)).user);
+            payload = payload.Replace('-', '+').Replace('_', '/');
+            payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
+            byte[] data = Convert.FromBase64String(payload);
+            return JsonConvert.DeserializeObject<JwtClaims>
+                (Encoding.UTF8.GetString(data)).user;
         }
     }
     class JwtClaims
