@@ -13,8 +13,7 @@ namespace TelemetryManager.Models
         public DomainOperator copyOf()
         {
             string serialize = JsonConvert.SerializeObject(this);
-            var copy = JsonConvert.DeserializeObject<DomainOperator>(serialize);  
-            return copy;
+            return JsonConvert.DeserializeObject<DomainOperator>(serialize);
         }
         /// <summary>
         /// Equal when the ids match; name and country are ignored.

@@ -110,14 +110,13 @@ namespace TelemetryManager.Models
                 if (charts == null)
                     return null;
 
-                SeriesCollection collection = new SeriesCollection
+                return new SeriesCollection
                 {
                     new LineSeries
                     {
                         Values = new ChartValues<decimal>(charts.total.values)
                     }
                 };
-                return collection;
             }
         }
 
