@@ -12,40 +12,40 @@ namespace TelemetryManager
     public partial class SplashScreen : Window
     {
 
-        private DispatcherTimer dispatcherTimer = new DispatcherTimer();
-        private DispatcherTimer dispatcherTimer2 = new DispatcherTimer();
+        private DispatcherTimer openTimer = new DispatcherTimer();
+        private DispatcherTimer progressTimer = new DispatcherTimer();
 
         public SplashScreen()
         {
             this.InitializeComponent();
             this.Version.Content = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-            this.dispatcherTimer.Tick += new EventHandler(dt_event);
-            this.dispatcherTimer.Interval = new TimeSpan(0, 0, 1);
+            this.openTimer.Tick += new EventHandler(openTimer_Tick);
+            this.openTimer.Interval = new TimeSpan(0, 0, 1);
             // After one second the main window is opened and the splash closes.
-            this.dispatcherTimer.Start();
+            this.openTimer.Start();
 
-            this.dispatcherTimer2.Tick += new EventHandler(dt_event_2);
+            this.progressTimer.Tick += new EventHandler(progressTimer_Tick);
             // Each tick widens the progress bar by 10 px.
-            this.dispatcherTimer2.Interval = new TimeSpan(0, 0, 0, 0, 10);
-            this.dispatcherTimer2.Start();
+            this.progressTimer.Interval = new TimeSpan(0, 0, 0, 0, 10);
+            this.progressTimer.Start();
         }
 
-        private void dt_event(object sender, EventArgs e)
+        private void openTimer_Tick(object sender, EventArgs e)
         {
 
-            TelemetryManager.MainWindow win2 = new TelemetryManager.MainWindow();
-            win2.Show();
-            win2.Activate();
+            TelemetryManager.MainWindow mainWindow = new TelemetryManager.MainWindow();
+            mainWindow.Show();
+            mainWindow.Activate();
             // Toggling Topmost brings the window to the front without leaving it pinned above
             // others.
-            win2.Topmost = true;
-            win2.Topmost = false;
-            win2.Focus();
+            mainWindow.Topmost = true;
+            mainWindow.Topmost = false;
+            mainWindow.Focus();
 
             // Both timers stop so neither fires on a closed window.
-            this.dispatcherTimer.Stop();
-            this.dispatcherTimer2.Stop();
+            this.openTimer.Stop();
+            this.progressTimer.Stop();
             // The main window is shown before this close, so with the default shutdown mode the
             // application keeps running.
             this.Close();
@@ -53,7 +53,7 @@ namespace TelemetryManager
 
         }
 
-        private void dt_event_2(object sender, EventArgs e)
+        private void progressTimer_Tick(object sender, EventArgs e)
         {
             this.progres.Width = (this.progres.Width + 10);
         }
