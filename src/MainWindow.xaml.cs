@@ -204,7 +204,7 @@ namespace TelemetryManager
                 }
                 else // Login error
                 {
-                    mainModelView.modalsManager.login = Visibility.Visible;;
+                    mainModelView.modalsManager.login = Visibility.Visible;
                     Dialog.IsOpen = true;
                 }
             }
@@ -506,16 +506,16 @@ namespace TelemetryManager
         private void delete_car_pref(object sender, RoutedEventArgs e)
         {
             // The delete icon's DataContext is the row's DomainOperator.
-            DomainOperator operators = (((sender as PackIcon).DataContext) as DomainOperator);
+            DomainOperator favoriteOperator = (((sender as PackIcon).DataContext) as DomainOperator);
 
-            this.mainModelView.systemManager.currentSystem.mobilesettings.car.favorite_operator.Remove(operators);
+            this.mainModelView.systemManager.currentSystem.mobilesettings.car.favorite_operator.Remove(favoriteOperator);
         }
 
         private void delete_server_pref(object sender, RoutedEventArgs e)
         {
-            DomainOperator operators = (((sender as PackIcon).DataContext) as DomainOperator);
+            DomainOperator favoriteOperator = (((sender as PackIcon).DataContext) as DomainOperator);
 
-            this.mainModelView.systemManager.currentSystem.mobilesettings.server.favorite_operator.Remove(operators);
+            this.mainModelView.systemManager.currentSystem.mobilesettings.server.favorite_operator.Remove(favoriteOperator);
         }
 
         private void mode_SelectionChanged(object sender, SelectionChangedEventArgs e)
