@@ -41,24 +41,24 @@ namespace TelemetryManager.Models
         public Domain()
         {
             can_enabled = new List<DomainEnabled>();
-            DomainEnabled op1 = new DomainEnabled();
-            op1.value = true;
-            op1.name = "Enabled";
-            DomainEnabled op2 = new DomainEnabled();
-            op2.value = false;
-            op2.name = "Disabled";
-            can_enabled.Add(op1);
-            can_enabled.Add(op2);
+            DomainEnabled enabled = new DomainEnabled();
+            enabled.value = true;
+            enabled.name = "Enabled";
+            DomainEnabled disabled = new DomainEnabled();
+            disabled.value = false;
+            disabled.name = "Disabled";
+            can_enabled.Add(enabled);
+            can_enabled.Add(disabled);
 
             eth0_config_enabled = new List<DomainEnabled>();
-            DomainEnabled op3 = new DomainEnabled();
-            op3.value = false;
-            op3.name = "Default";
-            DomainEnabled op4 = new DomainEnabled();
-            op4.value = true;
-            op4.name = "Custom";
-            eth0_config_enabled.Add(op3);
-            eth0_config_enabled.Add(op4);
+            DomainEnabled defaultConfig = new DomainEnabled();
+            defaultConfig.value = false;
+            defaultConfig.name = "Default";
+            DomainEnabled customConfig = new DomainEnabled();
+            customConfig.value = true;
+            customConfig.name = "Custom";
+            eth0_config_enabled.Add(defaultConfig);
+            eth0_config_enabled.Add(customConfig);
         }
     }
 }
